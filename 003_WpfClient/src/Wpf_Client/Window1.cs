@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+
+using ALVERA;
+using System.ServiceModel;
+
+namespace Wpf_Client
+{
+    /// <summary>
+    /// Interaction logic for Window1.xaml
+    /// </summary>
+
+    public partial class Window1 : Window
+    {
+        IFileView channel;
+
+        static IFileView CreateServiceChannel(string url)
+        {
+            // Setting binding to communicate with server
+            SecurityMode security = SecurityMode.Message;
+            bool reliable = false;
+            // Message security with reliable sessions off; the service side must use a matching
+            // binding or calls fail.
+            var binding = new WSHttpBinding(security, reliable);
+            var endpoint = new EndpointAddress(url);
+
+            // Creating a WCF service channel
+            var channelFactory = new ChannelFactory<IFileView>(binding, endpoint);
+            return channelFactory.CreateChannel();
+        }
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+            // Items are appended, never cleared, so each press adds the whole listing again after
+            // the earlier names.
+            try
+            {
+                // Getting filenames from c:\temp
+                string[] filenames = channel.GetFiles("C:\\temp", "*.*");
+                // Adding the filenames to listbox
+                foreach (string file in filenames)
+                    listBox1.Items.Add(file);
+            }
+            catch (Exception)
+            {// Catching exception and displaying
+                // Any exception from the call lands here, not only a stopped service, so a bad
+                // path or a security failure shows this same text.
+                string message = "The service has shut down unexpectedly";
+                MessageBox.Show(message, "Demo");
+            }
+
+        }
+        #region Window
+        public Window1()
+        {
+            InitializeComponent();
+            // Using the service at localhost
+            channel = CreateServiceChannel("http://localhost:8080/FileView");
+        }
+  
+        /// <summary>
+        /// Close can throw if the channel has already faulted, for example after a failed call.
+        /// </summary>
+        private void Window_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // Closing channel
+            (channel as ICommunicationObject).Close();
+        }
+        #endregion
+    }
+}
