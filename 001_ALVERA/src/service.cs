@@ -30,10 +30,10 @@ namespace ALVERA
     // ---------------------------------------------------------------------
     static ServiceHost CreateServiceChannel(string url)
     {
-      // overly heavy duty security settings
+      // no security: message security is overly heavy duty,
       // not needed for this application
 
-      SecurityMode mode = SecurityMode.Message;
+      SecurityMode mode = SecurityMode.None;
       bool flag = false;
       WSHttpBinding binding = new WSHttpBinding(mode, flag);
       Uri uri = new Uri(url);

@@ -5,9 +5,9 @@ using System.ServiceModel.Channels;
 namespace ALVERA {
     class Client {
         private static IFileView CreateServiceChannel(string url) {
-            // Message security with reliable sessions off; the service endpoint must use a
+            // No security, reliable sessions off; the service endpoint must use a
             // matching binding or calls fail.
-            var binding = new WSHttpBinding(SecurityMode.Message, false);
+            var binding = new WSHttpBinding(SecurityMode.None, false);
             var endpoint = new EndpointAddress(url);
             var factory = new ChannelFactory<IFileView>(binding, endpoint);
             // The factory is never closed; only the channel is.

@@ -19,9 +19,9 @@ namespace Wpf_Client
         static IFileView CreateServiceChannel(string url)
         {
             // Setting binding to communicate with server
-            SecurityMode security = SecurityMode.Message;
+            SecurityMode security = SecurityMode.None;
             bool reliable = false;
-            // Message security with reliable sessions off; the service side must use a matching
+            // No security, reliable sessions off; the service side must use a matching
             // binding or calls fail.
             var binding = new WSHttpBinding(security, reliable);
             var endpoint = new EndpointAddress(url);
