@@ -32,13 +32,12 @@ namespace Wpf_Client
         }
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            // Items are appended, never cleared, so each press adds the whole listing again after
-            // the earlier names.
             try
             {
                 // Getting filenames from c:\temp
                 string[] filenames = channel.GetFiles("C:\\temp", "*.*");
                 // Adding the filenames to listbox
+                listBox1.Items.Clear();
                 foreach (string file in filenames)
                     listBox1.Items.Add(file);
             }
