@@ -59,12 +59,16 @@ namespace Wpf_Client
         }
   
         /// <summary>
-        /// Close can throw if the channel has already faulted, for example after a failed call.
+        /// A channel that has faulted, for example after a failed call, is aborted, as Close would throw.
         /// </summary>
         private void Window_Unloaded(object sender, RoutedEventArgs e)
         {
             // Closing channel
-            (channel as ICommunicationObject).Close();
+            var communication = channel as ICommunicationObject;
+            if (communication.State == CommunicationState.Faulted)
+                communication.Abort();
+            else
+                communication.Close();
         }
         #endregion
     }
