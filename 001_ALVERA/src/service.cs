@@ -1,7 +1,6 @@
 using System;
 
 using System.ServiceModel;
-using ALVERA;
 
 namespace ALVERA
 {
@@ -28,24 +27,21 @@ namespace ALVERA
     }
     // create service host with a WSHttp endpoint at the given url
     // ---------------------------------------------------------------------
-    static ServiceHost CreateServiceChannel(string url)
+    static ServiceHost CreateServiceHost(string url)
     {
       // no security: message security is overly heavy duty,
       // not needed for this application
 
-      SecurityMode mode = SecurityMode.None;
-      bool flag = false;
-      WSHttpBinding binding = new WSHttpBinding(mode, flag);
+      WSHttpBinding binding = new WSHttpBinding(SecurityMode.None, false);
       Uri uri = new Uri(url);
-      Type t = typeof(ALVERA.FileView);
-      ServiceHost host = new ServiceHost(t, uri);
-      host.AddServiceEndpoint(typeof(ALVERA.IFileView), binding, uri);
+      ServiceHost host = new ServiceHost(typeof(FileView), uri);
+      host.AddServiceEndpoint(typeof(IFileView), binding, uri);
       return host;
     }
 
     public static void Main()
     {
-      ServiceHost host = CreateServiceChannel("http://localhost:8080/FileView");
+      ServiceHost host = CreateServiceHost("http://localhost:8080/FileView");
       host.Open();
       Console.Write("\n  SelfHosted FileView Service started");
       Console.Write("\n =====================================\n");
